@@ -1,0 +1,84 @@
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The stand-in engine holds one scene for the whole process, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Loads the host's scenes, runs its commands, and reads or sets the battle's state.
+/// </summary>
+static class Aide {
+	
+	static readonly string[] types = { "Agilite", "Air", "Eau", "Feu", "Force", "Terre" };
+	
+	public static void Scene (string nom) {
+		Scenes.Inscrire();
+		Moteur.quitte = false;
+		Moteur.Charger(nom);
+		Commandes.Executer("attendre 0.02");
+	}
+	
+	/// <summary>
+	/// Runs the commands and returns what they logged.
+	/// </summary>
+	public static string Journal (params string[] commandes) {
+		TextWriter console = System.Console.Out;
+		StringWriter sortie = new StringWriter();
+		System.Console.SetOut(sortie);
+		try {
+			foreach (string commande in commandes)
+				Commandes.Executer(commande);
+		}
+		finally {
+			System.Console.SetOut(console);
+		}
+		return sortie.ToString();
+	}
+	
+	/// <summary>
+	/// A board with no line and no move: no two equal gems side by side or two cells apart.
+	/// </summary>
+	public static string TypeSansCoup (int i, int j) {
+		return types[(2 * i + j) % 6];
+	}
+	
+	/// <summary>
+	/// Gives the battle's gems the board with no move, then the types listed as "ligne,colonne:type".
+	/// </summary>
+	public static void Placer (string cases = "") {
+		GameObject[,] grille = Lire<GameObject[,]>("grille");
+		for (int i = 0; i < 8; i++)
+			for (int j = 0; j < 8; j++)
+				Gemme(grille[i, j]).typeCase = TypeSansCoup(i, j);
+		foreach (string c in cases.Split(' ', System.StringSplitOptions.RemoveEmptyEntries)) {
+			string[] parties = c.Split(',', ':');
+			Gemme(grille[int.Parse(parties[0]), int.Parse(parties[1])]).typeCase = parties[2];
+		}
+	}
+	
+	public static CaseBehaviour Gemme (GameObject objet) {
+		return (CaseBehaviour) objet.GetComponent(typeof(CaseBehaviour));
+	}
+	
+	public static bool Allumee (GameObject objet) {
+		return ((Behaviour) objet.GetComponent("Halo")).enabled;
+	}
+	
+	public static bool Dessine (string genre, string texte) {
+		return GUI.dessins.Exists(d => d.genre == genre && d.texte == texte);
+	}
+	
+	static FieldInfo Champ (string nom) {
+		return typeof(Jeu).GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic);
+	}
+	
+	public static T Lire<T> (string nom) {
+		return (T) Champ(nom).GetValue(Object.FindObjectOfType(typeof(Jeu)));
+	}
+	
+	public static void Ecrire (string nom, object valeur) {
+		Champ(nom).SetValue(Object.FindObjectOfType(typeof(Jeu)), valeur);
+	}
+}
