@@ -13,11 +13,14 @@ static class Aide {
 	
 	static readonly string[] types = { "Agilite", "Air", "Eau", "Feu", "Force", "Terre" };
 	
-	public static void Scene (string nom) {
+	/// <summary>
+	/// Loads the scene and runs its first frame; returns what that frame logged.
+	/// </summary>
+	public static string Scene (string nom) {
 		Scenes.Inscrire();
 		Moteur.quitte = false;
 		Moteur.Charger(nom);
-		Commandes.Executer("attendre 0.02");
+		return Journal("attendre 0.02");
 	}
 	
 	/// <summary>
