@@ -22,7 +22,6 @@ public static class Scenes {
 		GameObject entree = new GameObject(texte);
 		GUIText guiText = entree.AddComponent<GUIText>();
 		guiText.text = texte;
-		guiText.material.color = Color.white;
 		entree.AddComponent<ActionsOption>();
 		return entree.AddComponent<ActionsMenu>();
 	}

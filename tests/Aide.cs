@@ -12,6 +12,10 @@ using Xunit;
 static class Aide {
 	
 	static readonly string[] types = { "Agilite", "Air", "Eau", "Feu", "Force", "Terre" };
+	/// <summary>
+	/// The battle of the last scene loaded, still readable once another scene has replaced it.
+	/// </summary>
+	static Object jeu;
 	
 	/// <summary>
 	/// Loads the scene and runs its first frame; returns what that frame logged.
@@ -20,6 +24,7 @@ static class Aide {
 		Scenes.Inscrire();
 		Moteur.quitte = false;
 		Moteur.Charger(nom);
+		jeu = Object.FindObjectOfType(typeof(Jeu));
 		return Journal("attendre 0.02");
 	}
 	
@@ -78,10 +83,10 @@ static class Aide {
 	}
 	
 	public static T Lire<T> (string nom) {
-		return (T) Champ(nom).GetValue(Object.FindObjectOfType(typeof(Jeu)));
+		return (T) Champ(nom).GetValue(jeu);
 	}
 	
 	public static void Ecrire (string nom, object valeur) {
-		Champ(nom).SetValue(Object.FindObjectOfType(typeof(Jeu)), valeur);
+		Champ(nom).SetValue(jeu, valeur);
 	}
 }

@@ -79,6 +79,6 @@ namespace UnityEngine {
 	}
 
 	public class Material : Object {
-		public Color color { get; set; }
+		public Color color { get; set; } = Color.white;
 	}
 }
