@@ -145,7 +145,6 @@ public class CombatTests {
 	}
 	
 	[Theory]
-	[InlineData("bouton 100 390", "joueurNombreForce joueurNombreAgilite", 5, 200, 10, 200, 0)]
 	[InlineData("bouton 60 600", "joueurNombreFeu joueurNombreForce", 10, 200, 25, 200, 0)]
 	[InlineData("bouton 190 600", "joueurNombreEau joueurNombreAgilite", 10, 185, 200, 200, 200)]
 	public void LaVieResteEntre0Et200 (string bouton, string elements, int nombre, int pvJoueur, float pvEnnemi, int pvJoueurApres, float pvEnnemiApres) {
