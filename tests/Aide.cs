@@ -48,7 +48,7 @@ static class Aide {
 	/// <summary>
 	/// A board with no line and no move: no two equal gems side by side or two cells apart.
 	/// </summary>
-	public static string TypeSansCoup (int i, int j) {
+	static string TypeSansCoup (int i, int j) {
 		return types[(2 * i + j) % 6];
 	}
 	
@@ -56,7 +56,10 @@ static class Aide {
 	/// Gives the battle's gems the board with no move, then the types listed as "ligne,colonne:type".
 	/// </summary>
 	public static void Placer (string cases = "") {
-		GameObject[,] grille = Lire<GameObject[,]>("grille");
+		Placer(Lire<GameObject[,]>("grille"), cases);
+	}
+	
+	public static void Placer (GameObject[,] grille, string cases) {
 		for (int i = 0; i < 8; i++)
 			for (int j = 0; j < 8; j++)
 				Gemme(grille[i, j]).typeCase = TypeSansCoup(i, j);
