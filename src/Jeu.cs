@@ -238,6 +238,8 @@ public class Jeu : MonoBehaviour {
 				else {
 					grille[selectionneeI, selectionneeJ] = grille[j, i];
 					grille[j, i] = temp;
+					// ChercherGroupes found no line and passed the turn: the failed swap keeps it
+					estLeJoueur = !estLeJoueur;
 				}
 				
 				//Déselection

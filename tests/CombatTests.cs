@@ -86,6 +86,9 @@ public class CombatTests {
 		Assert.Same(b, grille[5, 5]);
 		Assert.False(Aide.Allumee(a) || Aide.Allumee(b));
 		Assert.Equal(-1, Nombre("selectionneeI"));
+		// The player keeps the turn.
+		Commandes.Executer("attendre 0.1");
+		Assert.True(Aide.Dessine("label", "A vous de jouer"));
 	}
 	
 	[Fact]
