@@ -658,7 +658,7 @@ public class Jeu : MonoBehaviour {
 			
 			// Heals 20 but never above 200: from 185 it goes to 200.
 			if (pvJoueur >= 180)
-				pvJoueur = 200;
+				pvJoueur = pvMaxJoueur;
 			else
 				pvJoueur += 20;
 		}
